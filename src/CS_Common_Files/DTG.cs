@@ -48,6 +48,8 @@ namespace DRADAVAN
         {
             int wrkMonth = 0;
             int wrkDay = 0;
+            if (theJulianYear <= 0)
+                theJulianYear = DateTime.UtcNow.Year;
             int[] wrkMonthDays = new int[12] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
             if (DTG.IsLeapYear(theJulianYear))
             {
@@ -72,8 +74,6 @@ namespace DRADAVAN
                     break;
                 }
             }
-            if (theJulianYear <= 0)
-                theJulianYear = DateTime.UtcNow.Year;
             DateTime wrkDate = new DateTime(theJulianYear, wrkMonth, wrkDay);
             return wrkDate;
         }
@@ -159,7 +159,7 @@ namespace DRADAVAN
             {
                 wrkFilename = wrkFilename +  "_" + Create_Filename_HHMMSS_Suffix() + wrkExtension;
             }
-            wrkOutputPath = wrkDirpath.Length > 0 ? wrkDirpath + "\\" + wrkFilename : wrkFilename;
+            wrkOutputPath = wrkDirpath.Length > 0 ? wrkDirpath + Path.DirectorySeparatorChar + wrkFilename : wrkFilename;
             return wrkOutputPath;
         }
 

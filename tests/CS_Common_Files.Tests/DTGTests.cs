@@ -23,6 +23,18 @@ namespace DRADAVAN.Tests
             Assert.Equal(new DateTime(2024, 12, 31), DTG.JulianToGregorian(2024, 366));
         }
 
+        // A year of 0 stands for the current year
+        [Fact]
+        public void JulianToGregorian_YearZeroGivesCurrentYearsDay()
+        {
+            int wrkBefore = DateTime.UtcNow.Year;
+            DateTime wrkDay60 = DTG.JulianToGregorian(0, 60);
+            DateTime wrkDay365 = DTG.JulianToGregorian(0, 365);
+            int wrkAfter = DateTime.UtcNow.Year;
+            Assert.Contains(wrkDay60, new[] { new DateTime(wrkBefore, 1, 1).AddDays(59), new DateTime(wrkAfter, 1, 1).AddDays(59) });
+            Assert.Contains(wrkDay365, new[] { new DateTime(wrkBefore, 1, 1).AddDays(364), new DateTime(wrkAfter, 1, 1).AddDays(364) });
+        }
+
         // Get_Day_Hour_Minute_From_DDHHMM
         [Fact]
         public void Get_Day_Hour_Minute_From_DDHHMM_SplitsTheParts()
@@ -74,7 +86,10 @@ namespace DRADAVAN.Tests
         [Fact]
         public void Fullpath_Add_HHMMSS_KeepsFolderAndReplacesSuffix()
         {
-            Assert.Matches(@"^run_\d{6}\.txt$", DTG.Fullpath_Add_HHMMSS("run.txt"));
+            string wrkPath = Path.Combine(Path.GetTempPath(), "logs", "run.txt");
+            string wrkStamped = DTG.Fullpath_Add_HHMMSS(wrkPath);
+            Assert.Equal(Path.GetDirectoryName(wrkPath), Path.GetDirectoryName(wrkStamped));
+            Assert.Matches(@"^run_\d{6}\.txt$", Path.GetFileName(wrkStamped));
             Assert.Matches(@"^run_\d{6}\.txt$", DTG.Fullpath_Add_HHMMSS("run_123456.txt"));
         }
     }
