@@ -225,7 +225,7 @@ namespace DRADAVAN
             double wrkFromLongRad = theFromLongitude / c_DegreesPerRadian;
             double wrkToLatRad = theToLatitude / c_DegreesPerRadian;
             double wrkToLongRad = theToLongitude / c_DegreesPerRadian;
-            wrkDistance = Math.Acos(Math.Sin(wrkFromLatRad) * Math.Sin(wrkToLatRad) + Math.Cos(wrkFromLatRad) * Math.Cos(wrkToLatRad) * Math.Cos(wrkToLongRad - wrkFromLongRad)) * c_EarthRadiusMiles;
+            wrkDistance = Math.Acos(Math.Clamp(Math.Sin(wrkFromLatRad) * Math.Sin(wrkToLatRad) + Math.Cos(wrkFromLatRad) * Math.Cos(wrkToLatRad) * Math.Cos(wrkToLongRad - wrkFromLongRad), -1.0, 1.0)) * c_EarthRadiusMiles;
             return wrkDistance;
         }
         // Equirectangular approximation:

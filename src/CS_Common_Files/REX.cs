@@ -107,7 +107,7 @@ namespace DRADAVAN
              for (int k = 0; k < wrkString.Length; k++)
             {
                 string wrkSub = wrkString.Substring(k, 1);
-                int wrkIndex = " ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789~`!@#$%^&*()_-+={[}]|\\:;<,>.?".IndexOf(wrkSub);
+                int wrkIndex = " ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789~`!@#$%^&()_-+={[}];,.".IndexOf(wrkSub);
                 if (wrkIndex < 0)
                 {
                     if (k < wrkString.Length - 1)

@@ -65,6 +65,8 @@ namespace DRADAVAN.Tests
             double wrkFlat = Geo.CalculateDistanceFromCoordinatesHaversine(38.897, -77.036, 39.29, -76.61);
             Assert.InRange(wrkCosine, 34, 36);
             Assert.InRange(wrkFlat - wrkCosine, -0.05, 0.05);
+            Assert.Equal(0.0, Geo.CalculateDistanceFromCoordinates(38.897, -77.036, 38.897, -77.036), 6);
+            Assert.Equal(12436.74, Geo.CalculateDistanceFromCoordinates(38.897, -77.036, -38.897, 102.964), 2);
         }
     }
 }

@@ -39,6 +39,7 @@ namespace DRADAVAN.Tests
         {
             Assert.Equal("a!b!c_d.txt", REX.Correct_Filename("a/b\"c__d.txt"));
             Assert.Equal("log!", REX.Correct_Filename("log\t"));
+            Assert.Equal("a!b!c!d!e!f!g!h", REX.Correct_Filename("a:b?c*d|e<f>g\\h"));
         }
 
         // StringInsert, StringReplace, StringRemove
