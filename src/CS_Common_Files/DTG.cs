@@ -58,14 +58,12 @@ namespace DRADAVAN
             else wrkMonthDays[1] = 28;
 
             int wrkJulian = theJulianDay;
-            int wrkMonthCtr = 0;
 
             for (int k = wrkMonthDays.GetLowerBound(0); k <= wrkMonthDays.GetUpperBound(0); k++)
             {
                 if (wrkJulian > wrkMonthDays[k])
                 {
                     wrkJulian -= wrkMonthDays[k];
-                    wrkMonthCtr++;
                 }
                 else
                 {
