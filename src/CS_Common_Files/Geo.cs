@@ -114,37 +114,37 @@ namespace DRADAVAN
             double wrkHalfLengthOfSide = wrkLengthOfSide / 2;
             double wrkCalcLengthOfProcessedGridsquares = -wrkHalfLengthOfSide;
             int wrkMax = 18;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             char wrkChar;
             if (wrkGridsquare.Length >= 2)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(1, 1));
                 wrkIndex = wrkChar - 65;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 10;
-            wrkLengthOfSide = wrkLengthOfSide / (double)wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 4)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(3, 1));
                 wrkIndex = wrkChar - 48;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 24;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 6)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(5, 1));
                 wrkIndex = wrkChar - 97;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 10;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 8)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(7, 1));
                 wrkIndex = wrkChar - 48;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkLat = wrkCalcLengthOfProcessedGridsquares;
             return wrkLat;
@@ -163,37 +163,37 @@ namespace DRADAVAN
             double wrkHalfLengthOfSide = wrkLengthOfSide / 2;
             double wrkCalcLengthOfProcessedGridsquares = -wrkHalfLengthOfSide;
             int wrkMax = 18;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             char wrkChar;
             if (wrkGridsquare.Length >= 2)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(0, 1));
                 wrkIndex = wrkChar - 65;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 10;
-            wrkLengthOfSide = wrkLengthOfSide / (double)wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 4)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(2, 1));
                 wrkIndex = wrkChar - 48;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 24;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 6)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(4, 1));
                 wrkIndex = wrkChar - 97;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             wrkMax = 10;
-            wrkLengthOfSide = wrkLengthOfSide/ (double) wrkMax;
+            wrkLengthOfSide = wrkLengthOfSide / wrkMax;
             if (wrkGridsquare.Length >= 8)
             {
                 wrkChar = System.Convert.ToChar(wrkGridsquare.Substring(6, 1));
                 wrkIndex = wrkChar - 48;
-                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * (double) wrkIndex);
+                wrkCalcLengthOfProcessedGridsquares = wrkCalcLengthOfProcessedGridsquares + (wrkLengthOfSide * wrkIndex);
             }
             return wrkCalcLengthOfProcessedGridsquares;
         }
